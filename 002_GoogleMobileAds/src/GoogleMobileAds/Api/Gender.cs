@@ -1,0 +1,15 @@
+using UnityEngine;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Unknown is 0, so an unset or default Gender reads as Unknown.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown = 0,
+        Male = 1,
+        Female = 2
+    };
+}
