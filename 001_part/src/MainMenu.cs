@@ -281,7 +281,7 @@ AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 			PlayerPrefs.Save();
 
 			StartCoroutine(showLoadingLevels());
-			Application.LoadLevel(0);
+			Application.LoadLevel(1);
 		}
 
 	}

@@ -92,6 +92,7 @@ public class GameGUI : MonoBehaviour
 	{
 		loop=0;
 		isPause=false;
+		Time.timeScale=1;
 		countDownSeconds=80;
 		print(" admob working");
 	}
@@ -267,7 +268,7 @@ public class GameGUI : MonoBehaviour
 			}
 			
 		}
-		if( PlayerPrefs.GetInt("CurrentScore") == 45 && PlayerPrefs.GetInt("WavePoints")==3)
+		if( PlayerPrefs.GetInt("CurrentScore") == 45 && PlayerPrefs.GetInt("WavePoints")==4)
 		{
 			showGameover=true;
 			isGameCompleted=true;
@@ -297,12 +298,12 @@ public class GameGUI : MonoBehaviour
 		
 		// Wave 1 is timed from startTime in Awake; later waves are timed from temp, set when the
 		// wave began.
-		if(PlayerPrefs.GetInt("CurrentScore")<10 && PlayerPrefs.GetInt("WavePoints")==1)
+		if(PlayerPrefs.GetInt("CurrentScore")<6 && PlayerPrefs.GetInt("WavePoints")==1)
 		{
 			guiTime = Time.time - startTime;
 			
 		}
-		else if(PlayerPrefs.GetInt("CurrentScore")>9 && PlayerPrefs.GetInt("WavePoints")>1)
+		else if(PlayerPrefs.GetInt("CurrentScore")>5 && PlayerPrefs.GetInt("WavePoints")>1)
 		{
 			guiTime = Time.time - temp;
 		}
