@@ -44,6 +44,8 @@ public static class Program
 			case "screen":
 				GUI.drawn.ForEach(Console.WriteLine);
 				Console.WriteLine($"volume {AudioListener.volume} pause {AudioListener.pause}");
+				if (Camera.main != null)
+					Console.WriteLine($"fieldOfView {Camera.main.fieldOfView}");
 				break;
 			default: Console.WriteLine("commands: tap X Y, hold X Y S, key Escape, wait S, screen"); break;
 		}
