@@ -16,8 +16,6 @@ public class GameTests
 	void NextRun()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
-		// A new run's process starts with these cleared.
-		GameGUI.isGameCompleted = GameGUI.temptimer = false;
 		Program.Start();
 	}
 
@@ -168,12 +166,14 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData("tap 0.42 0.52", 1)]
-	[InlineData("tap 0.6 0.52", 0)]
-	public void CompletionAt45KillsOffersRestartAndMainMenu(string button, int level)
+	[InlineData("tap 0.42 0.52", 1, "01:19 (")]
+	[InlineData("tap 0.6 0.52", 0, "texMainBG")]
+	public void CompletionAt45KillsOffersRestartAndMainMenu(string button, int level, string shown)
 	{
 		Assert.Contains("Your Score: 45", Match("hold 0.86 0.86 70", "screen"));
-		Assert.DoesNotContain("Your Score", Play(button, "wait 0.5", "screen"));
+		var output = Play(button, "wait 1.5", "screen");
+		Assert.DoesNotContain("Your Score", output);
+		Assert.Contains(shown, output);
 		Assert.Equal(level, Application.loadedLevel);
 	}
 
@@ -188,7 +188,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void TimeOutKeepsTheClockAtZeroAndFireAndScope()
+	public void TimeOutKeepsTheClockAtZeroAndFireAndScopeUntilRestart()
 	{
 		var output = Match("wait 81", "key Escape", "screen");
 		Assert.Contains("AdMob interstitial shown\nHeyzap interstitial shown", output);
@@ -196,5 +196,6 @@ public class GameTests
 		Assert.DoesNotContain("pauseDB", output);
 		Assert.Contains("    1 (", Play("hold 0.86 0.86 0.5", "tap 0.93 0.66", "screen"));
 		Assert.Equal(20, Camera.main.fieldOfView);
+		Assert.Contains("pauseDB", Play("tap 0.95 0.08", "tap 0.5 0.52", "wait 1", "key Escape", "screen"));
 	}
 }

@@ -92,6 +92,8 @@ public class GameGUI : MonoBehaviour
 	{
 		loop=0;
 		isPause=false;
+		isGameCompleted=false;
+		temptimer=false;
 		Time.timeScale=1;
 		countDownSeconds=80;
 		print(" admob working");
