@@ -92,7 +92,6 @@ public virtual void Update(){
 	 
 
 
-var check = true;
 
 	// Volume follows muted every frame, so setting muted anywhere takes effect on the next Update:
 	// 0.8 when playing, 0 when muted.
@@ -102,11 +101,7 @@ var check = true;
 		
 	} else {
 
-		if (muted == check) {
-		
 		AudioListener.volume = 0f;		
-
-		}
 		
 	}
 
@@ -114,7 +109,6 @@ var check = true;
 
 public virtual void OnGUI(){
 
-var check =true;
 GUI.skin = guiSkin;
 
 if (showMain) {
@@ -161,7 +155,7 @@ GUI.DrawTexture(new Rect(Screen.width* 0,Screen.height* 0,Screen.width* 1,Screen
 		}
 		
 
-	} else if(muted == check) {
+	} else if(muted) {
 
 		if (GUI.Button(new Rect(Screen.width* 0.35f,Screen.height* 0.59f,Screen.width* 0.3f,Screen.height* 0.16f),musicOff,this.guiSkin.customStyles[0])) {
 		
