@@ -55,9 +55,9 @@ public class GameGUI : MonoBehaviour
 	/// </summary>
 	float roundedRestSeconds=1;
 	float roundedRestSecond;
-	float temp;
-	float PauseStrt;
-	float PauseEnd=0;
+	float waveStartTime;
+	float pauseStartTime;
+	float pausedSeconds=0;
 
 	public Texture2D texTransparent;
 	public Texture2D texGameCompleted;
@@ -113,7 +113,7 @@ public class GameGUI : MonoBehaviour
 
 			
 			AdsManager.ShowAdmobInterstitial();
-			PauseStrt=Time.time;
+			pauseStartTime=Time.time;
 				Time.timeScale=0;
 				Hit_Body.isHealthCountDownFunctionGunMan=false;
 				Hit_Body.isHealthCountDownFunctionRifleMan=false;
@@ -122,9 +122,9 @@ public class GameGUI : MonoBehaviour
 			{
 			    isPause=false;
 				Time.timeScale=1;
-				// PauseEnd sums the Time.time that elapsed between pausing and resuming; the
+				// pausedSeconds sums the Time.time that elapsed between pausing and resuming; the
 				// countdown adds it back.
-				PauseEnd=Time.time-PauseStrt+PauseEnd;
+				pausedSeconds=Time.time-pauseStartTime+pausedSeconds;
 				Hit_Body.isHealthCountDownFunctionGunMan=true;
 				Hit_Body.isHealthCountDownFunctionRifleMan=true;
 			}
@@ -144,11 +144,11 @@ public class GameGUI : MonoBehaviour
 		}
 		
 		// Each wave block runs once, because it checks one WavePoints value and then increments
-		// it. It restarts the clock from temp and clears the pause total.
+		// it. It restarts the clock from waveStartTime and clears the pause total.
 		if(PlayerPrefs.GetInt("CurrentScore")>5 && PlayerPrefs.GetInt("WavePoints")==1)
 		{
-			temp=Time.time;
-			PauseEnd=0;
+			waveStartTime=Time.time;
+			pausedSeconds=0;
 			countDownSeconds=70;
 			wavePoint2.SetActive(true);
 
@@ -158,8 +158,8 @@ public class GameGUI : MonoBehaviour
 		}
 		if(PlayerPrefs.GetInt("CurrentScore")>20 && PlayerPrefs.GetInt("WavePoints")==2)
 		{
-			temp=Time.time;
-			PauseEnd=0;
+			waveStartTime=Time.time;
+			pausedSeconds=0;
 			countDownSeconds=60;
 			wavePoint3.SetActive(true);
 
@@ -170,8 +170,8 @@ public class GameGUI : MonoBehaviour
 		}
 		if(PlayerPrefs.GetInt("CurrentScore")>40 && PlayerPrefs.GetInt("WavePoints")==3)
 		{
-			temp=Time.time;
-			PauseEnd=0;
+			waveStartTime=Time.time;
+			pausedSeconds=0;
 			loop=0;
 			// Each enemy needs Hit_Body and iMove components; if one is missing, GetComponent
 			// returns null and the call throws.
@@ -200,7 +200,7 @@ public class GameGUI : MonoBehaviour
 		if(GUI.Button(new Rect(Screen.width*0.92f, (Screen.height*0.04f),Screen.width*0.06f,Screen.width*0.06f),Pauselogo,guiSkin.customStyles[0]))
 		{
 			isPause=true;
-			PauseStrt=Time.time;
+			pauseStartTime=Time.time;
 			Hit_Body.isHealthCountDownFunctionGunMan=false;
 			Hit_Body.isHealthCountDownFunctionRifleMan=false;
 			Time.timeScale=0;
@@ -251,7 +251,7 @@ public class GameGUI : MonoBehaviour
 			{
 				isPause=false;
 				Time.timeScale=1;
-				PauseEnd=Time.time-PauseStrt+PauseEnd;
+				pausedSeconds=Time.time-pauseStartTime+pausedSeconds;
 				Hit_Body.isHealthCountDownFunctionGunMan=true;
 				Hit_Body.isHealthCountDownFunctionRifleMan=true;
 			}
@@ -298,8 +298,8 @@ public class GameGUI : MonoBehaviour
 			}
 		}
 		
-		// Wave 1 is timed from startTime in Awake; later waves are timed from temp, set when the
-		// wave began.
+		// Wave 1 is timed from startTime in Awake; later waves are timed from waveStartTime, set
+		// when the wave began.
 		if(PlayerPrefs.GetInt("CurrentScore")<6 && PlayerPrefs.GetInt("WavePoints")==1)
 		{
 			guiTime = Time.time - startTime;
@@ -307,12 +307,12 @@ public class GameGUI : MonoBehaviour
 		}
 		else if(PlayerPrefs.GetInt("CurrentScore")>5 && PlayerPrefs.GetInt("WavePoints")>1)
 		{
-			guiTime = Time.time - temp;
+			guiTime = Time.time - waveStartTime;
 		}
 
 
 		// For example, with 80 s allowed, 30 s elapsed and 5 s paused, 55 s remain.
-		restSeconds = (countDownSeconds - guiTime) +PauseEnd;
+		restSeconds = (countDownSeconds - guiTime) +pausedSeconds;
 		// Rounds up, so 0.2 s left still shows as 1 s.
 		roundedRestSeconds = Mathf.CeilToInt( restSeconds );
 		if(roundedRestSeconds>0 && !isPause)
