@@ -318,8 +318,8 @@ public class GameGUI : MonoBehaviour
 		if(roundedRestSeconds>0 && !isPause)
 		{
 			// For example, 62 s shows as 01:02.
-			displaySeconds = ((int)(roundedRestSeconds % 60));
-			displayMinutes = ((int)(roundedRestSeconds / 60));
+			displaySeconds = roundedRestSeconds % 60;
+			displayMinutes = (int)(roundedRestSeconds / 60);
 		}
 		else if(roundedRestSeconds==0 && !isPause)
 		{
